@@ -1,0 +1,8 @@
+// Stand-in for Unity's UI Image.
+namespace UnityEngine.UI
+{
+    public class Image : Component
+    {
+        public Sprite sprite;
+    }
+}
