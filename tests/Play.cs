@@ -28,10 +28,29 @@ static class Play
         Console.SetOut(output);
     }
 
-    public static void Build(Action build)
+    /// <summary>
+    /// Loads the scene as the example builds it and runs its first frame.
+    /// </summary>
+    public static void Load(string scene)
     {
-        Engine.AddScene("test", build);
-        Engine.LoadScene("test");
+        Scenes.Register();
+        Engine.LoadScene(scene);
+        Seconds(1 / 60.0);
+    }
+
+    public static MainMenu Menu()
+    {
+        Load("menu");
+        return MainMenu.Instance;
+    }
+
+    /// <summary>
+    /// Presses the menu button of that name, as the scene's buttons do, and runs a frame.
+    /// </summary>
+    public static void Press(string button)
+    {
+        MainMenu.Instance.MainMenuButtons(button);
+        Seconds(1 / 60.0);
     }
 
     public static void Seconds(double seconds)
