@@ -99,6 +99,9 @@ public class MainMenu : MonoBehaviour
 
         Bikes[PlayerPrefs.GetInt("bikes")].SetActive(true);
         StoreUpgradePanel.transform.GetChild(0).GetChild(PlayerPrefs.GetInt("bikes")).gameObject.SetActive(true);
+        // The saved bike is also the one that browsing starts from and that levels use.
+        bikeIndex = PlayerPrefs.GetInt("bikes");
+        CurrentBike = bikeIndex;
 
         // Music key: 0, or missing, means on and 1 means off. AudioListener.pause mutes all audio.
         if (PlayerPrefs.GetInt("music")==0)
@@ -113,6 +116,8 @@ public class MainMenu : MonoBehaviour
             musicButton.image.sprite = MusicOnOffSprite[1];
             AudioListener.pause=true;
         }
+        // Control key: the string "true" or "false", as the "control" button saves it.
+        isControl = PlayerPrefs.GetString("control") == "true";
         
         
 
@@ -246,7 +251,7 @@ public class MainMenu : MonoBehaviour
             NewGamePanel.SetActive(false);
             bikedemoonoff.SetActive(false);
             LevelSelctionPanel.SetActive(true);
-            backText.text = "LEVLES";
+            backText.text = "LEVELS";
         }
 
         else if(ButtonName == "garage")
@@ -525,8 +530,8 @@ public Text coinsText;
         StartCoroutine("demoscene");
         LoadingPanel.SetActive(true);
 
-        // Same base-lives mapping as "select", but keyed on the browsed bikeIndex.
-        Currentlives = bikeIndex == 0 ? 2 : bikeIndex == 1 ? 4 : 8;
+        // Same base-lives mapping as "select", keyed on CurrentBike, the bike that "select" keeps.
+        Currentlives = CurrentBike == 0 ? 2 : CurrentBike == 1 ? 4 : 8;
         Currentlives += ReusableLives;
         AdsManager.Instance.ShowInterstitial();
 		
@@ -620,7 +625,7 @@ bool isControl;
         while (true)
         {
             // temp needs at least one entry. The integer Random.Range excludes its upper bound.
-            int i = UnityEngine.Random.Range(0, temp.Length-1);
+            int i = UnityEngine.Random.Range(0, temp.Length);
             hintsText.text = temp[i];
             yield return new WaitForSeconds(3);
             i = UnityEngine.Random.Range(0, temp.Length);

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using StartApp;
 using UnityEngine;
@@ -228,5 +229,36 @@ public class MenuTests
         var poses = Play.Poses(Object.FindObjectOfType<allanimationMale2>().animation, 9.5);
         Assert.Equal(new[] { "block", "ready", "deny", "climb", "pull", "push", "dodge", "hit 1", "block" }, poses.Select(p => p.pose));
         Assert.Equal(8.0, poses[8].time - poses[0].time, 2);
+    }
+
+    [Fact]
+    public void MenuRulesHoldAcrossRelaunches()
+    {
+        Play.Fresh(("bikes", 2), ("lives", 1));
+        PlayerPrefs.SetString("control", "true");
+        MainMenu menu = Play.Menu();
+        var hints = new HashSet<string>();
+        for (int i = 0; i < 40; i++)
+        {
+            hints.Add(menu.hintsText.text);
+            Play.Seconds(3);
+        }
+        Assert.Equal(menu.temp.Length, hints.Count);
+        Play.Press("control");
+        Assert.Equal("false", PlayerPrefs.GetString("control"));
+        Play.Press("career");
+        Assert.Equal("LEVELS", menu.backText.text);
+        Play.Press("back");
+        Play.Press("garage");
+        Play.Press("nextB");
+        Assert.True(menu.Bikes[0].activeSelf);
+        Play.Press("back");
+        menu.LevelSelection(1);
+        Assert.Equal(8 + 1, MainMenu.Currentlives);
+
+        menu = Play.Menu();
+        Play.Press("garage");
+        Play.Press("select");
+        Assert.Equal(2, PlayerPrefs.GetInt("bikes"));
     }
 }
