@@ -15,7 +15,7 @@ public class HeliRotate : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (balance <= speed)
+        if (balance < speed)
         {
             // Adds 10 per frame, not per second, so spin-up time depends on frame rate.
             balance = balance + 10;

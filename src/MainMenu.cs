@@ -86,9 +86,10 @@ public class MainMenu : MonoBehaviour
 		// Bike 0 is always marked owned, so the default selection can always be picked.
 		PlayerPrefs.SetInt ("bike0",1);
 		isGarage = false;
+        // Each level keeps its saved stars; a level with none saved gets 0.
         for (int i = 0; i <= 44; i++)
         {
-            PlayerPrefs.SetInt("star"+i,3);
+            PlayerPrefs.SetInt("star"+i,PlayerPrefs.GetInt("star"+i));
         }
 		// Only the saved bike model stays visible. A missing "bikes" key gives 0, and the index
 		// must be valid for both Bikes and child 0 of StoreUpgradePanel.

@@ -15,7 +15,7 @@ public class MenuTests
     [Fact]
     public void MenuStartShowsTheSavedGame()
     {
-        Play.Fresh(("coins", 250), ("lives", 3), ("bikes", 2), ("music", 1), ("levels", 16), ("nextt", 100));
+        Play.Fresh(("coins", 250), ("lives", 3), ("bikes", 2), ("music", 1), ("levels", 16), ("nextt", 100), ("star16", 2));
         MainMenu menu = Play.Menu();
         Assert.Equal("250", menu.coinsText.text);
         Assert.Equal("3 Lives", menu.LivesText.text);
@@ -25,7 +25,7 @@ public class MenuTests
         Assert.True(AudioListener.pause);
         Transform page1 = menu.LevelChildSelctionPanel[1].transform;
         Assert.True(page1.GetChild(1).GetComponent<Button>().interactable);
-        Assert.Equal("starEarned", page1.GetChild(1).GetChild(2).GetComponent<Image>().sprite.name);
+        Assert.Equal(new[] { "starEarned", "starEarned", "starEmpty" }, Enumerable.Range(0, 3).Select(s => page1.GetChild(1).GetChild(s).GetComponent<Image>().sprite.name));
         Assert.False(page1.GetChild(2).GetComponent<Button>().interactable);
         Assert.False(page1.GetChild(2).GetChild(0).gameObject.activeSelf);
         Assert.Contains(menu.hintsText.text, menu.temp);
