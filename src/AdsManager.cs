@@ -25,7 +25,7 @@ public class AdsManager : MonoBehaviour
     /// <summary>
     /// showing the banner ad at the top of the screen
     /// </summary>
-    public void ShowBannnerAtTop()
+    public void ShowBannerAtTop()
     {
         StartAppWrapper.showBannerAtTop();
     }

@@ -220,7 +220,7 @@ public class MainMenu : MonoBehaviour
         }
         // Runs for as long as this object lives.
         StartCoroutine(hints());
-        AdsManager.Instance.ShowBannnerAtTop();
+        AdsManager.Instance.ShowBannerAtTop();
     }
     /// <summary>
     /// managing back button operation
@@ -230,7 +230,7 @@ public class MainMenu : MonoBehaviour
         Debug.Log("current" + CurrentLevel);
 		if(Input.GetKeyDown(KeyCode.Escape))
 		{
-			BackPressOPerations();
+			BackPressOperations();
 		}
         // Redrawn every frame, so coin changes made elsewhere, such as ad rewards, show up without
         // a call here.
@@ -322,7 +322,7 @@ public class MainMenu : MonoBehaviour
 
         else if(ButtonName=="back")
         {
-            BackPressOPerations();
+            BackPressOperations();
 			
         }
     
@@ -431,7 +431,7 @@ public class MainMenu : MonoBehaviour
 
         else if(ButtonName=="sound")
         { 
-		BackPressOPerations();
+		BackPressOperations();
 
 		}
         else if(ButtonName =="purchase")
@@ -564,7 +564,7 @@ bool isControl;
 /// <summary>
 /// managing back button operations
 /// </summary>
-	void BackPressOPerations()
+	void BackPressOperations()
 	{
         Bgsoundscript.Instance.clicksoundplay();
 		// The first active panel in this order wins. From the main menu, back opens the quit
