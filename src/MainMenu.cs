@@ -277,7 +277,7 @@ public class MainMenu : MonoBehaviour
         {
 			 // Uses the same 0 = on, 1 = off mapping that Start reads.
 			 isMusic = !isMusic;
-            if (isMusic==true)
+            if (isMusic)
             {
                 PlayerPrefs.SetInt("music",0);
                 musicButton.image.sprite = MusicOnOffSprite[0];
@@ -331,7 +331,7 @@ public class MainMenu : MonoBehaviour
 	
 			isControl = !isControl;
 			// Saved as the string "true" or "false", not as an int.
-			PlayerPrefs.SetString("control", isControl == true ? "true" : "false");
+			PlayerPrefs.SetString("control", isControl ? "true" : "false");
 		}
 
         else if (ButtonName == "adclose")
@@ -539,17 +539,17 @@ public Text coinsText;
 }
 
     /// <summary>
-    /// Yields 101 times (aa runs from 0 to 100) before starting the async load of "scene", while
+    /// Yields 101 times (step runs from 0 to 100) before starting the async load of "scene", while
     /// the loading panel is shown.
     /// </summary>
     IEnumerator demoscene()
     {
-        int aa = 0;
-        while (aa <= 100)
+        int step = 0;
+        while (step <= 100)
         {
 
-            yield return new WaitForSeconds(00.00f);
-            aa++;
+            yield return new WaitForSeconds(0f);
+            step++;
 
         }
 
